@@ -121,7 +121,7 @@ public class PettingSystem : MonoBehaviour
                     catHasReacted = true;
                     PussyAnimatorController.SetBool("attackmode", false);
                     Instantiate(prefab, new Vector3(0f, 13f, -3.5f), Quaternion.identity);
-                    
+                    NormalPussy();
                 }
                 else
                 {
@@ -180,7 +180,6 @@ public class PettingSystem : MonoBehaviour
         PussyAnimatorController.SetBool("attackmode", false);
 
         OnReset.Invoke();
-        NormalPussy();
     }
 
     void continueGame(){
