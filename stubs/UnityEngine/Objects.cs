@@ -110,9 +110,11 @@ namespace UnityEngine
         {
             if (routine.MoveNext())
             {
-                Engine.coroutines.Add(routine);
+                Engine.coroutines.Add((this, routine));
             }
         }
+
+        public void StopAllCoroutines() => Engine.coroutines.RemoveAll(c => c.owner == this);
     }
 
     public class Animator : Behaviour
@@ -130,7 +132,7 @@ namespace UnityEngine
         internal const BindingFlags Members = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
         internal static readonly List<GameObject> scene = new List<GameObject>();
         internal static readonly List<(MonoBehaviour behaviour, string method, double due)> invokes = new List<(MonoBehaviour, string, double)>();
-        internal static readonly List<IEnumerator> coroutines = new List<IEnumerator>();
+        internal static readonly List<(MonoBehaviour owner, IEnumerator routine)> coroutines = new List<(MonoBehaviour, IEnumerator)>();
         internal static bool loading;
         internal static double clock;
 
@@ -185,7 +187,7 @@ namespace UnityEngine
                 invokes.Remove(invoke);
                 Send(invoke.behaviour, invoke.method);
             }
-            coroutines.RemoveAll(routine => !routine.MoveNext());
+            coroutines.RemoveAll(c => !c.routine.MoveNext());
         }
 
         static void Load(string name)

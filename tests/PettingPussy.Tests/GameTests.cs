@@ -64,6 +64,9 @@ public class GameTests : IDisposable
         Assert.Contains("eyes=happy", Player.Run("wait 0.4"));
         Assert.Contains("eyes=angry hearts=off", Player.Run("wait 0.2"));
         Assert.Contains("score=0", Player.Run("release"));
+        StrokeUntil("letgo=on");
+        Player.Run("wait 0.6");
+        Assert.Contains("score=0", Player.Run("release"));
         Assert.DoesNotContain("vibrate", output.ToString());
     }
 

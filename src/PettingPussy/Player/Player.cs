@@ -16,7 +16,6 @@ public static class Player
     static GameObject angryEyes, happyEyes, hearts, letGo, tutorial, pausePanel, gameOverPanel;
     static Animator cameraAnimator;
     static Image hand;
-    static PauseSystem pauseSystem;
     static SafeModeSystem safeMode;
     static pawsLink adopt;
 
@@ -53,13 +52,13 @@ public static class Player
                 frames = (int)MathF.Round(seconds / Step);
                 break;
             case ["pause"]:
-                pauseSystem.Pause();
+                PauseSystem.Instance.Pause();
                 break;
             case ["unpause"]:
-                pauseSystem.Unpause();
+                PauseSystem.Instance.Unpause();
                 break;
             case ["retry"]:
-                pauseSystem.Retry();
+                PauseSystem.Instance.Retry();
                 break;
             case ["adopt"]:
                 adopt.gotolink();
@@ -99,7 +98,7 @@ public static class Player
         systems.AddComponent<CountdownSystem>();
         ScoreSystem scoreSystem = systems.AddComponent<ScoreSystem>();
         GameOverSystem gameOverSystem = systems.AddComponent<GameOverSystem>();
-        pauseSystem = systems.AddComponent<PauseSystem>();
+        PauseSystem pauseSystem = systems.AddComponent<PauseSystem>();
         TouchControls touchControls = systems.AddComponent<TouchControls>();
         Set(touchControls, "touchZone", new Rect(140f, 400f, 800f, 900f));
         safeMode = new GameObject("SafeMode").AddComponent<SafeModeSystem>();
@@ -141,6 +140,8 @@ public static class Player
         Set(delay, "delayTime", 1f);
         delay.gameoverPanel = gameOverPanel = new GameObject("GameOverPanel");
         gameOver.SetActive(false);
+        hearts.SetActive(false);
+        letGo.SetActive(false);
         gameOverPanel.SetActive(false);
 
         Event(petting, "OnCorrectPetting").AddListener(() => scoreSystem.AddScore(1));

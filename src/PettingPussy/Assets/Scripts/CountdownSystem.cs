@@ -37,6 +37,7 @@ public class CountdownSystem : MonoBehaviour
 
     public void StartCountdownTimer()
     {
+        StopAllCoroutines();
         StartCoroutine(CountdownCoroutine());
     }
 

@@ -23,6 +23,11 @@ public class PauseSystem : MonoBehaviour
     }
     #endregion
 
+    private void Awake()
+    {
+        instance = this;
+    }
+
     [SerializeField]
     UnityEvent OnPause, OnUnpause;
 

@@ -115,7 +115,7 @@ public class PettingSystem : MonoBehaviour
         {
             if (pettingOngoing)
             {
-                if (pettingTimer > CatMoodSystem.Instance.CurrentHoldForSeconds - reflexTime && pettingTimer <= CatMoodSystem.Instance.CurrentHoldForSeconds)
+                if (!catHasReacted && pettingTimer > CatMoodSystem.Instance.CurrentHoldForSeconds - reflexTime && pettingTimer <= CatMoodSystem.Instance.CurrentHoldForSeconds)
                 {
                     OnCorrectPetting.Invoke();
                     catHasReacted = true;
@@ -134,8 +134,8 @@ public class PettingSystem : MonoBehaviour
                     }
                     catHasReacted = true;
                 }
+                Reset();
             }
-            Reset();
         }
     }
     bool CheckIfPettingCorrectly()
