@@ -3,19 +3,19 @@ using UnityEngine.UI;
 
 public class SafeScriptChanger : MonoBehaviour
 {
-    public GameObject meh;
+    public GameObject safeMode;
     public string safeString, dirtyString;
 
     // Start is called before the first frame update
     void Start()
     {
-        meh = GameObject.Find("SafeMode");
+        safeMode = GameObject.Find("SafeMode");
     }
 
     void textChanger(){
 
         
-        if(meh.GetComponent<SafeModeSystem> ().SafeModeOn){
+        if(safeMode.GetComponent<SafeModeSystem> ().SafeModeOn){
             GetComponent<Text>().text = safeString;
         }else{
             GetComponent<Text>().text = dirtyString;
