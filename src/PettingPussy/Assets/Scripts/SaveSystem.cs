@@ -8,9 +8,7 @@ public static class SaveSystem
     {
         string path = Application.persistentDataPath + "/hiscore.savdat";
 
-        HiScoreData data = new HiScoreData(score);
-
-        File.WriteAllText(path, JsonUtility.ToJson(data));
+        File.WriteAllText(path, JsonUtility.ToJson(new HiScoreData(score)));
     }
 
     public static HiScoreData LoadHiScore ()
@@ -18,8 +16,7 @@ public static class SaveSystem
         string path = Application.persistentDataPath + "/hiscore.savdat";
         if (File.Exists(path))
         {
-            HiScoreData data = JsonUtility.FromJson<HiScoreData>(File.ReadAllText(path));
-            return data;
+            return JsonUtility.FromJson<HiScoreData>(File.ReadAllText(path));
         }
         else
         {
@@ -33,9 +30,7 @@ public static class SaveSystem
     {
         string path = Application.persistentDataPath + "/money.savdat";
 
-        CurrencyData data = new CurrencyData(money);
-
-        File.WriteAllText(path, JsonUtility.ToJson(data));
+        File.WriteAllText(path, JsonUtility.ToJson(new CurrencyData(money)));
     }
 
     public static CurrencyData LoadMoney()
@@ -43,8 +38,7 @@ public static class SaveSystem
         string path = Application.persistentDataPath + "/money.savdat";
         if (File.Exists(path))
         {
-            CurrencyData data = JsonUtility.FromJson<CurrencyData>(File.ReadAllText(path));
-            return data;
+            return JsonUtility.FromJson<CurrencyData>(File.ReadAllText(path));
         }
         else
         {

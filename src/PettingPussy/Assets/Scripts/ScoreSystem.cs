@@ -55,8 +55,7 @@ public class ScoreSystem : MonoBehaviour
         if (score > currentHiScore)
         {
             SaveSystem.SaveHiScore(score);
-            HiScoreData data = SaveSystem.LoadHiScore();
-            currentHiScore = data.hiScore;
+            currentHiScore = SaveSystem.LoadHiScore().hiScore;
         }
     }
 }
